@@ -1,0 +1,6 @@
+namespace Lordaren.Elevage.Ref.StrongIds;
+
+/// <summary>
+/// Identifiant unique d'un organisme.
+/// </summary>
+public sealed record OrganismeId(string Value);
