@@ -26,7 +26,5 @@ public static class AppResult
 {
     public static AppResult<T> Success<T>(T value) => new(value, null);
 
-    public static AppResult<IReadOnlyCollection<T>> Success<T>(IReadOnlyCollection<T> values) => new(values, null);
-
     public static AppResult<T> Failure<T>(AppError error) => new(default, error);
 }

@@ -23,6 +23,6 @@ public sealed class GetOrganismesHandler(IOrganismeRepository organismeRepositor
         var organismes = await organismeRepository.GetAllByFilerAsync(query.WithExterne, query.DateRecherche, query.ComptaId, cancellationToken);
         // An empty repository result still yields a success with an empty list, never a not-found
         // failure.
-        return AppResult.Success<OrganismeResponse>(mapper.MapList<OrganismeResponse>(organismes));
+        return AppResult.Success<IReadOnlyCollection<OrganismeResponse>>(mapper.MapList<OrganismeResponse>(organismes));
     }
 }
