@@ -20,7 +20,7 @@ public sealed class GetOrganismesHandler(IOrganismeRepository organismeRepositor
     {
         // Every filter is passed through unchanged, including nulls, so the repository decides how
         // an absent flag, date or compta is treated.
-        var organismes = await organismeRepository.GetAllByFilerAsync(query.WithExterne, query.DateRecherche, query.ComptaId, cancellationToken);
+        var organismes = await organismeRepository.GetAllByFilterAsync(query.WithExterne, query.DateRecherche, query.ComptaId, cancellationToken);
         // An empty repository result still yields a success with an empty list, never a not-found
         // failure.
         return AppResult.Success<IReadOnlyCollection<OrganismeResponse>>(mapper.MapList<OrganismeResponse>(organismes));

@@ -10,5 +10,5 @@ public interface IOrganismeRepository
 {
     Task<Organisme?> GetByIdAsync(OrganismeId id, CancellationToken cancellationToken);
 
-    Task<IReadOnlyCollection<Organisme>> GetAllByFilerAsync(bool? withExterne, DateOnly? dateRecherche, ComptabiliteId? comptaId, CancellationToken cancellationToken);
+    Task<IReadOnlyCollection<Organisme>> GetAllByFilterAsync(bool? withExterne, DateOnly? dateRecherche, ComptabiliteId? comptaId, CancellationToken cancellationToken);
 }

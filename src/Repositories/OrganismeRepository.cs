@@ -15,7 +15,7 @@ public sealed class OrganismeRepository(IHostEnvironment environment) : IOrganis
     public Task<Organisme?> GetByIdAsync(OrganismeId id, CancellationToken cancellationToken)
         => Task.FromResult(organismes.FirstOrDefault(o => o.Id == id.Value));
 
-    public Task<IReadOnlyCollection<Organisme>> GetAllByFilerAsync(bool? withExterne, DateOnly? dateRecherche, ComptabiliteId? comptaId, CancellationToken cancellationToken)
+    public Task<IReadOnlyCollection<Organisme>> GetAllByFilterAsync(bool? withExterne, DateOnly? dateRecherche, ComptabiliteId? comptaId, CancellationToken cancellationToken)
         => Task.FromResult<IReadOnlyCollection<Organisme>>(organismes
             .Where(o => withExterne == true || !o.Externe)
             .Where(o => dateRecherche is not { } date || (o.DateDebut <= date && (o.DateFin is null || o.DateFin >= date)))
